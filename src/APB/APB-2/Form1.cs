@@ -20,6 +20,9 @@ namespace APB_2
 		{
 			InitializeComponent();
 			port.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(port_DataReceived);
+			// Mono は DataReceived を発生させないので、受信を見張るスレッドから呼ぶ
+			if (Type.GetType("Mono.Runtime") != null)
+				new System.Threading.Thread(WatchDataReceived) { IsBackground = true }.Start();
 			ListComport();
 			richTextBox1.Font =
 				new System.Drawing.Font("ＭＳ ゴシック", richTextBox1.SelectionFont.Size);
@@ -66,6 +69,19 @@ namespace APB_2
 					  richTextBox1.SelectedText = msg;
 					  richTextBox1.ScrollToCaret();
 				  }));
+			}
+		}
+
+		void WatchDataReceived()
+		{
+			while (true) {
+				try {
+					if (port.IsOpen && port.BytesToRead > 0)
+						port_DataReceived(port, null);
+				} catch (Exception) {
+					// ポートが無くなっても（ボードを外した時など）落ちないように
+				}
+				System.Threading.Thread.Sleep(10);
 			}
 		}
 
