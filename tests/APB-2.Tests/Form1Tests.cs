@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -61,6 +63,41 @@ namespace APB_2.Tests
 			return form;
 		}
 
+		static IEnumerable<Control> AllControls(Control parent)
+		{
+			foreach (Control control in parent.Controls)
+				foreach (Control child in new[] { control }.Concat(AllControls(control)))
+					yield return child;
+		}
+
+		/// <summary>
+		/// Answers the next Open dialog as a user would: the file's full path, or Cancel where file is null.
+		/// The timer stays enabled while no dialog has opened.
+		/// </summary>
+		static System.Windows.Forms.Timer AnswerOpenDialog(string file)
+		{
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += delegate {
+				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is Form1));
+				if (dialog == null)
+					return;
+				timer.Stop();
+				List<Control> controls = AllControls(dialog).ToList();
+				if (file != null)
+					controls.OfType<ComboBox>().First(c => c.Text == "").Text = file;
+				controls.OfType<Button>().First(b => b.Text == (file != null ? "Open" : "Cancel")).PerformClick();
+			};
+			timer.Start();
+			return timer;
+		}
+
+		static string WriteFile(string bytes)
+		{
+			string file = Path.Combine(Path.GetTempPath(), "APB-2.Tests.bit");
+			File.WriteAllText(file, bytes);
+			return file;
+		}
+
 		[Theory]
 		[InlineData("button_Version", null, null, "FPGA write (hex)")]
 		[InlineData("button_DataFlashID", null, null, "DataFlash ID: 1F 26 00")]
@@ -88,6 +125,51 @@ namespace APB_2.Tests
 				Find<TextBox>(form, "textBox_radrs").Text = "12";
 				Find<Button>(form, "button_FPGARead").PerformClick();
 				WaitFor(Find<RichTextBox>(form, "richTextBox1"), "r 0012 0000ABCD");
+			}
+		}
+
+		[Fact]
+		public void DataFlashProgramWritesTheFileThatFpgaConfigLoadsWithoutDialog()
+		{
+			using (new Board())
+			using (Form1 form = OpenBoard()) {
+				RichTextBox text = Find<RichTextBox>(form, "richTextBox1");
+				System.Windows.Forms.Timer dialog = AnswerOpenDialog(WriteFile("0123456789"));
+				Find<Button>(form, "button_DataFLashProgram").PerformClick();
+				WaitFor(text, "DataFlash Program: 10 bytes");
+				Assert.False(dialog.Enabled);
+				// the board answers > within the 200 ms: configured from the DataFlash, no dialog
+				dialog = AnswerOpenDialog(null);
+				Find<Button>(form, "button_FPGAConfig").PerformClick();
+				WaitFor(text, ">");
+				Assert.True(dialog.Enabled);
+				dialog.Stop();
+				Find<Button>(form, "button_DataFLashReadPage").PerformClick();
+				WaitFor(text, "000: 30 31 32 33 34 35 36 37 38 39 FF FF");
+			}
+		}
+
+		[Fact]
+		public void DataFlashProgramCancelledSendsCR()
+		{
+			using (new Board())
+			using (Form1 form = OpenBoard()) {
+				System.Windows.Forms.Timer dialog = AnswerOpenDialog(null);
+				Find<Button>(form, "button_DataFLashProgram").PerformClick();
+				WaitFor(Find<RichTextBox>(form, "richTextBox1"), "dp: cancelled");
+				Assert.False(dialog.Enabled);
+			}
+		}
+
+		[Fact]
+		public void FpgaConfigWithErasedDataFlashSendsTheChosenFile()
+		{
+			using (new Board())
+			using (Form1 form = OpenBoard()) {
+				System.Windows.Forms.Timer dialog = AnswerOpenDialog(WriteFile("bitstream"));
+				Find<Button>(form, "button_FPGAConfig").PerformClick();
+				WaitFor(Find<RichTextBox>(form, "richTextBox1"), "FPGA Config: 9 bytes");
+				Assert.False(dialog.Enabled);
 			}
 		}
 
