@@ -174,6 +174,29 @@ namespace APB_2.Tests
 		}
 
 		[Fact]
+		public void FpgaConfigOnAnotherBoardAfterThePromptSendsTheChosenFile()
+		{
+			Form1 form;
+			using (new Board()) {
+				form = OpenBoard();
+				AnswerOpenDialog(WriteFile("0123456789"));
+				Find<Button>(form, "button_DataFLashProgram").PerformClick();
+				WaitFor(Find<RichTextBox>(form, "richTextBox1"), "DataFlash Program: 10 bytes");
+				Find<Button>(form, "button_FPGAConfig").PerformClick();
+				WaitFor(Find<RichTextBox>(form, "richTextBox1"), ">");
+			}
+			// the next board's DataFlash is erased: it answers c with no >
+			using (new Board())
+			using (form)
+			using (System.Windows.Forms.Timer dialog = AnswerOpenDialog(WriteFile("bitstream"))) {
+				Find<Button>(form, "button_OpenCOM").PerformClick();
+				Find<Button>(form, "button_FPGAConfig").PerformClick();
+				WaitFor(Find<RichTextBox>(form, "richTextBox1"), "FPGA Config: 9 bytes");
+				Assert.False(dialog.Enabled);
+			}
+		}
+
+		[Fact]
 		public void StartAndScanComPortListEachSerialPortOnce()
 		{
 			using (Form1 form = new Form1()) {

@@ -150,6 +150,7 @@ namespace APB_2
 		{
 			// まず c と打って OpenFile する    
 			if (port.IsOpen) {
+				msg = "";
 				PortWrite("c");
 				// reply=無し -> NAND起動失敗
 				// reply=">" -> NAND起動成功
