@@ -47,12 +47,12 @@ namespace APB_2
 			// MOC（ManagementBaseObjectの配列）
 			// p["DeviceID"].ToString()（ポート名）
 			// p["Caption"]（表題：名前）
-			List<object> PortList2 =
+			List<object> CaptionList =
 				PortList.Join(MOC, n => n, p => p["DeviceID"].ToString(), (n, p) => p["Caption"]).ToList();
 			PortList =
 				PortList.Join(MOC, n => n, p => p["DeviceID"].ToString(), (n, p) => n).ToArray();
 			comboBox_port.Items.Clear();
-			foreach (string s in PortList2)
+			foreach (string s in CaptionList)
 				comboBox_port.Items.Add(s);
 
 			if (comboBox_port.Items.Count > 0)
